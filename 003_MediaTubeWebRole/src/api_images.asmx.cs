@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using System.Web;
+using System.Web.Services;
+
+namespace MediaTube_WebRole
+{
+    [WebService(Namespace = "http://tempuri.org/")]
+    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)] 
+    public class api_images : System.Web.IHttpHandler
+    {
+
+        public void ProcessRequest(HttpContext context)
+        {
+            context.Response.ContentType = "text/xml";
+
+            blob b = new blob();
+
+            List<string> blobURL = b.getBlobsURL("images");
+
+            List<string> blobName = b.getBlobsName("images");
+
+            context.Response.Write("<mediatubeimages>");
+
+            for (int i = 0; i <= blobURL.Count - 1; i++)
+            {
+
+                context.Response.Write("<image name='"+blobName[i]+"' url='"+blobURL[i]+"'></image>");
+
+            }
+            context.Response.Write("</mediatubeimages>");
+        }
+
+        public bool IsReusable
+        {
+            get
+            {
+                return false;
+            }
+        }
+    }
+
+
+    
+}

@@ -1,0 +1,349 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Linq;
+using Microsoft.Samples.ServiceHosting.StorageClient;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+
+namespace MediaTube_WebRole
+{
+    public class blob
+    {
+        public void CreateBlob(string containerName, Stream mediaStream, string mediaName, string contentType, string metadataAbout)
+        {
+            // Retrieve storage account from connection-string.
+            BlobStorage storageAccount = BlobStorage.Create(StorageAccountInfo.GetDefaultBlobStorageAccountFromConfiguration());
+
+            // retrieve container
+            BlobContainer container = storageAccount.GetBlobContainer(containerName);
+
+            string blobName = mediaName;
+            BlobProperties properties = new BlobProperties(blobName);
+            properties.Metadata = new NameValueCollection { { "About", metadataAbout } };
+            properties.ContentType = contentType;
+
+            // upload blob
+            BlobContents contents = new BlobContents(mediaStream);
+
+            // true for overwrite
+            bool success = container.CreateBlob(properties, contents, true);
+        }
+
+        public void CreateBlob(string containerName, byte[] mediaStream, string mediaName, string contentType, string metadataAbout)
+        {
+            // Retrieve storage account from connection-string.
+            BlobStorage storageAccount = BlobStorage.Create(StorageAccountInfo.GetDefaultBlobStorageAccountFromConfiguration());
+
+            // retrieve container
+            BlobContainer container = storageAccount.GetBlobContainer(containerName);
+
+            string blobName = mediaName;
+            BlobProperties properties = new BlobProperties(blobName);
+            properties.Metadata = new NameValueCollection { { "About", metadataAbout } };
+            properties.ContentType = contentType;
+
+            // upload blob
+            BlobContents contents = new BlobContents(mediaStream);
+
+            // true for overwrite
+            bool success = container.CreateBlob(properties, contents, true);
+        }
+
+        public void DeleteBlob(string containerName, string blobName)
+        {
+            // Retrieve storage account from connection-string.
+            BlobStorage storageAccount = BlobStorage.Create(StorageAccountInfo.GetDefaultBlobStorageAccountFromConfiguration());
+
+            // retrieve container
+            BlobContainer container = storageAccount.GetBlobContainer(containerName);
+
+            container.DeleteBlob(blobName);
+
+        }
+
+        public IEnumerable<object> ListBlobs(string containerName)
+        {
+            // Retrieve storage account from connection-string.
+            BlobStorage storageAccount = BlobStorage.Create(StorageAccountInfo.GetDefaultBlobStorageAccountFromConfiguration());
+
+            // retrieve container
+            BlobContainer container = storageAccount.GetBlobContainer(containerName);
+            return container.ListBlobs(String.Empty, false);
+        }
+
+        public string blobProperties(string containerName, string blobFilename)
+        {
+            // Retrieve storage account from connection-string.
+            BlobStorage storageAccount = BlobStorage.Create(StorageAccountInfo.GetDefaultBlobStorageAccountFromConfiguration());
+
+            // retrieve container
+            BlobContainer container = storageAccount.GetBlobContainer(containerName);
+
+            BlobProperties contents1 = container.GetBlobProperties(blobFilename);
+            return contents1.Uri.ToString();
+
+        }
+
+        public Dictionary<string, string> blobSearch(string containerName, string searchString, string smallorlarge)
+        {
+            // Retrieve storage account from connection-string.
+            BlobStorage storageAccount = BlobStorage.Create(StorageAccountInfo.GetDefaultBlobStorageAccountFromConfiguration());
+
+            // retrieve container
+            BlobContainer container = storageAccount.GetBlobContainer(containerName);
+
+            Dictionary<string, string> imgList = new Dictionary<string, string>();
+
+            IEnumerable<object> blobs = container.ListBlobs(String.Empty, false);
+            foreach (object blob in blobs)
+            {
+                BlobProperties info = blob as BlobProperties;
+                if (info != null)
+                {
+                    BlobProperties contents1 = container.GetBlobProperties(info.Name);
+
+                    NameValueCollection idCheck = contents1.Metadata;
+                    string str1 = "";
+                    string str2 = "";
+                    try
+                    {
+                        str1 = searchString.Substring(0, 2);
+                        str2 = idCheck[0].Substring(0, 2);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    
+                    if ((string.Compare(str1, str2, true) == 0))
+                    {
+                        if (smallorlarge == "large")
+                        {
+                            imgList[info.Name] = info.Uri.ToString();
+                        }
+                        else
+                        {
+                            if (info.Uri.ToString().Contains("small")) imgList[info.Name] = info.Uri.ToString();
+                        }
+                    }
+                }
+            }
+            return imgList;
+        }
+
+        public List<string> blobSearchReturnName(string containerName, string searchString)
+        {
+            // Retrieve storage account from connection-string.
+            BlobStorage storageAccount = BlobStorage.Create(StorageAccountInfo.GetDefaultBlobStorageAccountFromConfiguration());
+
+            // retrieve container
+            BlobContainer container = storageAccount.GetBlobContainer(containerName);
+
+            List<string> OptionsList = new List<string>();
+
+            IEnumerable<object> blobs = container.ListBlobs(String.Empty, false);
+            foreach (object blob in blobs)
+            {
+                BlobProperties info = blob as BlobProperties;
+                if (info != null)
+                {
+                    BlobProperties contents1 = container.GetBlobProperties(info.Name);
+
+                    if (contents1.Name.StartsWith(searchString))
+                    {
+                        OptionsList.Add(contents1.Name);
+
+                    }
+              
+                }
+            }
+            return OptionsList;
+        }      
+
+        public Dictionary<string, string> blobSearchVideos(string containerName, string searchString)
+        {
+            // Retrieve storage account from connection-string.
+            BlobStorage storageAccount = BlobStorage.Create(StorageAccountInfo.GetDefaultBlobStorageAccountFromConfiguration());
+
+            // retrieve container
+            BlobContainer container = storageAccount.GetBlobContainer(containerName);
+
+            Dictionary<string, string> imgList = new Dictionary<string, string>();
+
+            IEnumerable<object> blobs = container.ListBlobs(String.Empty, false);
+            foreach (object blob in blobs)
+            {
+                BlobProperties info = blob as BlobProperties;
+                if (info != null)
+                {
+                    BlobProperties contents1 = container.GetBlobProperties(info.Name);
+
+                    NameValueCollection idCheck = contents1.Metadata;
+                    string str1 = "";
+                    string str2 = "";
+                    try
+                    {
+                        str1 = searchString.Substring(0, 2);
+                        str2 = idCheck[0].Substring(0, 2);
+                    }
+                    catch (Exception)
+                    {
+                    }
+
+                    if ((string.Compare(str1, str2, true) == 0))
+                    {
+                        imgList[info.Name] = info.Uri.ToString();
+                    }
+                }
+            }
+            return imgList;
+        }
+   
+
+        public List<string> getBlobs(string containerName)
+        {
+            // Retrieve storage account from connection-string.
+            BlobStorage storageAccount = BlobStorage.Create(StorageAccountInfo.GetDefaultBlobStorageAccountFromConfiguration());
+
+            // retrieve container
+            BlobContainer container = storageAccount.GetBlobContainer(containerName);
+
+            List<string> OptionsList = new List<string>();
+
+            IEnumerable<object> blobs = container.ListBlobs(String.Empty, false);
+            foreach (object blob in blobs)
+            {
+                BlobProperties info = blob as BlobProperties;
+                if (info != null)
+                {
+                    BlobProperties contents1 = container.GetBlobProperties(info.Name);
+                    NameValueCollection idCheck = contents1.Metadata;
+                    OptionsList.Add(idCheck[0]);
+
+                }
+            }
+            return OptionsList;
+        }
+
+        public List<string> getBlobsURL(string containerName)
+        {
+            // Retrieve storage account from connection-string.
+            BlobStorage storageAccount = BlobStorage.Create(StorageAccountInfo.GetDefaultBlobStorageAccountFromConfiguration());
+
+            // retrieve container
+            BlobContainer container = storageAccount.GetBlobContainer(containerName);
+
+            List<string> OptionsList = new List<string>();
+
+            IEnumerable<object> blobs = container.ListBlobs(String.Empty, false);
+            foreach (object blob in blobs)
+            {
+                BlobProperties info = blob as BlobProperties;
+                if (info != null)
+                {
+                    OptionsList.Add(info.Uri.ToString());
+
+                }
+            }
+            return OptionsList;
+        }
+
+        public List<string> getBlobsName(string containerName)
+        {
+            // Retrieve storage account from connection-string.
+            BlobStorage storageAccount = BlobStorage.Create(StorageAccountInfo.GetDefaultBlobStorageAccountFromConfiguration());
+
+            // retrieve container
+            BlobContainer container = storageAccount.GetBlobContainer(containerName);
+
+            List<string> OptionsList = new List<string>();
+
+            IEnumerable<object> blobs = container.ListBlobs(String.Empty, false);
+            foreach (object blob in blobs)
+            {
+                BlobProperties info = blob as BlobProperties;
+                if (info != null)
+                {
+                    OptionsList.Add(info.Name);
+                }
+            }
+            return OptionsList;
+        }
+
+        public StringDictionary getLatestTenItemsBlobs(string containerName, String search)
+        {
+            // Retrieve storage account from connection-string.
+            BlobStorage storageAccount = BlobStorage.Create(StorageAccountInfo.GetDefaultBlobStorageAccountFromConfiguration());
+
+            // retrieve container
+            BlobContainer container = storageAccount.GetBlobContainer(containerName);
+
+            StringDictionary OptionsList = new StringDictionary();
+            //Have to use thumbnail ones here
+            var blobs = (from p in container.ListBlobs(String.Empty, false).OfType<BlobProperties>()
+                            orderby p.LastModifiedTime descending
+                            select p).Take(10);
+            foreach (object blob in blobs)
+            {
+                BlobProperties info = blob as BlobProperties;
+                if (info != null)
+                {
+                    if (search == "videos")
+                    {
+                        OptionsList.Add(info.Name, info.Uri.ToString());
+                    }
+                    else
+                    {
+                        if (info.Uri.ToString().Contains("small")) {
+                            OptionsList.Add(info.Name, info.Uri.ToString());
+                        }
+
+                    }
+                    
+                }
+            }
+            return OptionsList;
+        }
+
+        public long GenerateId()
+        {
+            // get 8 bytes.
+            byte[] buffer = System.Guid.NewGuid().ToByteArray();
+
+            return BitConverter.ToInt64(buffer, 0);
+        }
+
+        public string genImageandThumnail(String fileNameP, System.IO.Stream imgStream)
+        {  
+                blob myBlob = new blob();
+
+                const string containerNameImages = "images";
+
+                // upload a blob.
+                // 2. create a blob
+                string largeImageFileName = fileNameP + myBlob.GenerateId();
+
+                myBlob.CreateBlob(containerNameImages, imgStream, largeImageFileName, "image/jpeg", fileNameP);
+
+                // create small thumbnail version
+                System.Drawing.Bitmap image = new System.Drawing.Bitmap(imgStream);
+
+                image = (Bitmap)image.GetThumbnailImage(100, 100, null, IntPtr.Zero); //a system thing
+
+                System.IO.MemoryStream ms = new System.IO.MemoryStream();
+                image.Save(ms, ImageFormat.Jpeg); //save the thumbnail to an in memory stream
+                byte[] smallImageStream = new byte[ms.Length];
+                ms.Position = 0; //return the stream back to the beggining for reading
+                ms.Read(smallImageStream, 0, (int)ms.Length);
+
+                string smallPath = myBlob.blobProperties(containerNameImages, largeImageFileName);
+                string picasUrl = "picture_uploaded.aspx?picUrl=" + smallPath;
+
+                //Make a unique thumbnail name too and create it
+                string thumbnailImageFileName = largeImageFileName + "small";
+                myBlob.CreateBlob(containerNameImages, smallImageStream, thumbnailImageFileName, "image/jpeg", fileNameP);
+                return picasUrl;
+        }
+    }
+}
