@@ -27,9 +27,9 @@ namespace MediaTube_WebRole
             foreach (KeyValuePair<string, string> pair in keyValue)
             {
                 TableUtility tu = new TableUtility();
-                string totalComment = tu.TotalCommentOnImage(pair.Value);
                 int len = pair.Value.ToCharArray().Length;
                 string picURL = pair.Value.Remove(len - 5);
+                string totalComment = tu.TotalCommentOnImage(picURL);
                 Response.Write("<div style='float:left;margin-right:15px;margin-bottom:15px;'>");
                 Response.Write("<a href='picture_uploaded.aspx?picURL=" + picURL + "'>");
                 Response.Write("<img width='200' height='200' src='" + pair.Value + "'/>");

@@ -77,7 +77,9 @@ app.MapPost("/{account}/{table}", async (HttpContext context, string table) =>
         rows.Add(entity);
         File.WriteAllText(TableFile(table), JsonSerializer.Serialize(rows));
     }
-    await Answer(context, Entry(BaseUri(context), table, entity), 201);
+    XElement entry = Entry(BaseUri(context), table, entity);
+    context.Response.Headers.Location = entry.Element(atom + "id").Value;
+    await Answer(context, entry, 201);
 });
 
 // Query: every entity of the table, or those that match each "Name eq 'value'" of $filter.
