@@ -1,8 +1,11 @@
 <%@ Page Title="Picture" Language="C#" MasterPageFile="~/HeaderFooter.Master" AutoEventWireup="true" CodeBehind="picture_uploaded.aspx.cs" Inherits="MediaTube_WebRole.picture_uploaded" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolderHeader" runat="server">
     <asp:Image ID="imgUrl" runat="server" style="max-width:800px" />
+    <%-- Response.Write would break the answer to the comments' partial post back. --%>
+    <% if (!ScriptManager.GetCurrent(Page).IsInAsyncPostBack) { %>
     <p>Address: <% image_URL(); %></p>
     <p>Embed code: <% image_EmbededURL(); %></p>
+    <% } %>
     <asp:Button ID="btn_ToEditimage" runat="server" Text="Edit this picture" />
     <h3><asp:Image ID="myIMG" runat="server" AlternateText="Comments (show / hide)" style="cursor:pointer" /></h3>
     <cc1:CollapsiblePanelExtender ID="CollapsiblePanelExtender1" runat="server" TargetControlID="pnl"

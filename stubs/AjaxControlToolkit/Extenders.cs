@@ -51,11 +51,12 @@ namespace AjaxControlToolkit
 
         protected override void Render(HtmlTextWriter writer)
         {
-            writer.Write("<script type=\"text/javascript\">(function(){var p=document.getElementById('" + ClientIdOf(TargetControlID) + "');"
+            // The panel follows the extender in the page, so the script waits until the page is read.
+            writer.Write("<script type=\"text/javascript\">document.addEventListener('DOMContentLoaded',function(){var p=document.getElementById('" + ClientIdOf(TargetControlID) + "');"
                 + "var c=document.getElementById('" + ClientIdOf(CollapseControlID) + "'),e=document.getElementById('" + ClientIdOf(ExpandControlID) + "');"
                 + "function show(v){p.style.display=v?'':'none';}show(" + (Collapsed ? "false" : "true") + ");"
                 + "if(c==e){c.onclick=function(){show(p.style.display=='none');return false;};}"
-                + "else{c.onclick=function(){show(false);return false;};e.onclick=function(){show(true);return false;};}})();</script>");
+                + "else{c.onclick=function(){show(false);return false;};e.onclick=function(){show(true);return false;};}});</script>");
         }
     }
 }

@@ -16,7 +16,14 @@ namespace MediaTube.Tests
             string html = Get(page);
             Assert.Contains("src=\"" + picture + "\"", html);
             Assert.Contains("Address: " + picture, html);
-            PostBack(page, new() { [Content + "txt_comment"] = "older comment", [Content + "btn_PostComment"] = "Post comment" });
+            // The first comment is posted as the UpdatePanel does: a partial post back answered with a delta.
+            string delta = Text(PostBack(page, new()
+            {
+                [Content + "txt_comment"] = "older comment", [Content + "btn_PostComment"] = "Post comment",
+                ["ctl00$ScriptManager1"] = "ctl00$ContentPlaceHolderHeader$upComments|ctl00$ContentPlaceHolderHeader$btn_PostComment", ["__ASYNCPOST"] = "true"
+            }));
+            Assert.Matches("^\\d+\\|updatePanel\\|ctl00_ContentPlaceHolderHeader_upComments\\|", delta);
+            Assert.Contains("<option value=\"older comment\">older comment</option>", delta);
             html = Text(PostBack(page, new() { [Content + "txt_comment"] = "newer comment", [Content + "btn_PostComment"] = "Post comment" }));
             Assert.Matches("<option value=\"newer comment\">newer comment</option>\\s*<option value=\"older comment\">", html);
 
@@ -56,7 +63,6 @@ namespace MediaTube.Tests
             string tag = Unique("ac");
             UploadPicture(tag);
             UploadPicture(Unique("ad"));
-            var response = Fetch("AutoComplete.asmx/AutoCompleteSearch");
             var request = new HttpRequestMessage(HttpMethod.Post, "http://127.0.0.1:8080/AutoComplete.asmx/AutoCompleteSearch")
             {
                 Content = new StringContent("{\"prefixText\":\"" + tag + "\",\"count\":10}", System.Text.Encoding.UTF8, "application/json")
