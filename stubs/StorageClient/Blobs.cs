@@ -47,7 +47,6 @@ namespace Microsoft.Samples.ServiceHosting.StorageClient
         }
 
         public string ContainerName { get { return container.Name; } }
-        public Uri ContainerUri { get { return container.Uri; } }
 
         public bool CreateContainer(NameValueCollection metadata, ContainerAccessControl accessControl)
         {

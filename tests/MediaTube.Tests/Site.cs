@@ -63,21 +63,23 @@ namespace MediaTube.Tests
         /// <summary>Uploads a picture with the tag and returns the picture's address.</summary>
         public static string UploadPicture(string tag)
         {
-            var response = PostBack("upload_images.aspx", new() { [Content + "txt_about"] = tag, [Content + "btn_upload"] = "Upload" },
-                (Content + "fileUploadImage", "photo.png", Photo));
-            string page = Redirect(response);
-            Assert.StartsWith("picture_uploaded.aspx?picUrl=", page);
-            return page.Substring("picture_uploaded.aspx?picUrl=".Length);
+            return Upload("upload_images.aspx", tag, "photo.png", Photo, "picture_uploaded.aspx?picUrl=");
         }
 
         /// <summary>Uploads a video with the tag and returns the video's address.</summary>
         public static string UploadVideo(string tag)
         {
-            var response = PostBack("upload_video.aspx", new() { [Content + "txt_about"] = tag, [Content + "btn_upload"] = "Upload" },
-                (Content + "fileUploadImage", "clip.mp4", new byte[] { 0, 0, 0, 0x18, 0x66, 0x74, 0x79, 0x70 }));
+            return Upload("upload_video.aspx", tag, "clip.mp4", new byte[] { 0, 0, 0, 0x18, 0x66, 0x74, 0x79, 0x70 }, "video_uploaded.aspx?videoUrl=");
+        }
+
+        /// <summary>Posts the file with the tag and returns the address that the opened page carries.</summary>
+        static string Upload(string uploadPage, string tag, string file, byte[] data, string openedPage)
+        {
+            var response = PostBack(uploadPage, new() { [Content + "txt_about"] = tag, [Content + "btn_upload"] = "Upload" },
+                (Content + "fileUploadImage", file, data));
             string page = Redirect(response);
-            Assert.StartsWith("video_uploaded.aspx?videoUrl=", page);
-            return page.Substring("video_uploaded.aspx?videoUrl=".Length);
+            Assert.StartsWith(openedPage, page);
+            return page.Substring(openedPage.Length);
         }
     }
 }
