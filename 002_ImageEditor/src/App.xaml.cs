@@ -50,10 +50,10 @@ namespace ImageEditor
             try
             {
                 string errorMsg = e.ExceptionObject.Message + e.ExceptionObject.StackTrace;
-                // Double quotes become single quotes and CRLF becomes a literal backslash-n, so
-                // the text cannot end the double-quoted script string early; for example, Bad "x"
-                // turns into Bad 'x'.
-                errorMsg = errorMsg.Replace('"', '\'').Replace("\r\n", @"\n");
+                // Backslashes are doubled, double quotes become single quotes and line breaks
+                // become a literal backslash-n, so the text cannot end the double-quoted script
+                // string early; for example, Bad "x" turns into Bad 'x'.
+                errorMsg = errorMsg.Replace(@"\", @"\\").Replace('"', '\'').Replace("\r\n", @"\n").Replace("\n", @"\n");
 
                 // Evaluating a throw in the page makes the browser report it as a script error
                 // carrying the message and stack trace; failures here are swallowed by the catch

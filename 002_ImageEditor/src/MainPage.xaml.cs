@@ -71,6 +71,7 @@ namespace ImageEditor
                 FileStream fileStream = openfile.File.OpenRead();
                 BitmapImage cameraImage = new BitmapImage();
                 cameraImage.SetSource(fileStream);
+                fileStream.Close();
 
                 img.Source = cameraImage;
 
@@ -85,14 +86,14 @@ namespace ImageEditor
         {
             string imgurl = "";
             try {
-                // If picUrl is absent the lookup throws and the catch leaves imgurl empty; if it
-                // is present but not a valid absolute URI, imgurl is already set before the Uri
-                // constructor throws, so the browse option is still hidden below.
+                // If picUrl is absent the lookup throws, and if it is not a valid absolute URI the
+                // Uri constructor throws; either way the catch leaves imgurl empty, so the browse
+                // option stays.
                 imgurl = HtmlPage.Document.QueryString["picUrl"].ToString();// optional parameter passed to iframe.                
                 BitmapImage bi = new BitmapImage(new Uri(imgurl, UriKind.Absolute));
                 img.Source = bi;
 
-            } catch (Exception ee) { }
+            } catch (Exception ee) { imgurl = ""; }
 
             // A non-empty picUrl means the picture comes from the page address, so the local
             // browse option is collapsed.
@@ -207,10 +208,9 @@ namespace ImageEditor
         {
             sliderZ.Minimum = 0;
             sliderZ.Maximum = 500;
-            // A new projection replaces the old one each time, so moving this slider resets the X
-            // and Y rotations set by the other sliders to zero; the same holds for the X and Y
-            // handlers.
-            PlaneProjection Persp = new PlaneProjection();
+            // The image's projection is kept, so this rotation combines with the X and Y rotations
+            // set by the other sliders; the same holds for the X and Y handlers.
+            PlaneProjection Persp = img.Projection as PlaneProjection ?? new PlaneProjection();
             Persp.RotationZ = sliderZ.Value;
             img.Projection = Persp;
         }
@@ -219,7 +219,7 @@ namespace ImageEditor
         {
             sliderY.Minimum = 0;
             sliderY.Maximum = 500;
-            PlaneProjection Persp = new PlaneProjection();
+            PlaneProjection Persp = img.Projection as PlaneProjection ?? new PlaneProjection();
             Persp.RotationY = sliderY.Value;
             img.Projection = Persp;
         }
@@ -228,7 +228,7 @@ namespace ImageEditor
         {
             sliderX.Minimum = 0;
             sliderX.Maximum = 500;
-            PlaneProjection Persp = new PlaneProjection();
+            PlaneProjection Persp = img.Projection as PlaneProjection ?? new PlaneProjection();
             Persp.RotationX = sliderX.Value;
             img.Projection = Persp;
         }

@@ -17,7 +17,7 @@ namespace MediaTube_WebRole
             blob b = new blob();
             List<string> blobURL = b.blobSearchReturnName("images", prefixText);
             
-            return blobURL.ToArray();
+            return blobURL.Take(count).ToArray();
         }
     }
 }

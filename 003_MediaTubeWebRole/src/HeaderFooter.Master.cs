@@ -20,11 +20,11 @@ namespace MediaTube_WebRole
             {
                 if (radio_MT.Checked)
                 {
-                    this.Response.Redirect("searchImagesVideos.aspx?search=" + txt_searchMain.Text);
+                    this.Response.Redirect("searchImagesVideos.aspx?search=" + HttpUtility.UrlEncode(txt_searchMain.Text));
                 }
                 else
                 {
-                    this.Response.Redirect("FlickerImages.aspx?search=" + txt_searchMain.Text);    
+                    this.Response.Redirect("FlickerImages.aspx?search=" + HttpUtility.UrlEncode(txt_searchMain.Text));    
                 }
                 
             }

@@ -24,7 +24,7 @@ namespace MediaTube_WebRole
             for (int i = 0; i <= blobURL.Count - 1; i++)
             {
 
-                context.Response.Write("<image name='"+blobName[i]+"' url='"+blobURL[i]+"'></image>");
+                context.Response.Write("<image name='"+System.Security.SecurityElement.Escape(blobName[i])+"' url='"+System.Security.SecurityElement.Escape(blobURL[i])+"'></image>");
 
             }
             context.Response.Write("</mediatubeimages>");

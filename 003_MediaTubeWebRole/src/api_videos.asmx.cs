@@ -24,7 +24,7 @@ namespace MediaTube_WebRole
             for (int i = 0; i <= blobURL.Count - 1; i++)
             {
 
-                context.Response.Write("<video name='" + blobName[i] + "' url='" + blobURL[i] + "'></video>");
+                context.Response.Write("<video name='" + System.Security.SecurityElement.Escape(blobName[i]) + "' url='" + System.Security.SecurityElement.Escape(blobURL[i]) + "'></video>");
 
             }
             context.Response.Write("</mediatubevideos>");

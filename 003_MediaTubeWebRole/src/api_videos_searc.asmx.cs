@@ -23,7 +23,7 @@ namespace MediaTube_WebRole
 
             foreach (KeyValuePair<string, string> pair in keyValue)
             {
-                context.Response.Write("<video url='" + pair.Value + "' tag='" + pair.Key + "'></video>");
+                context.Response.Write("<video url='" + System.Security.SecurityElement.Escape(pair.Value) + "' tag='" + System.Security.SecurityElement.Escape(pair.Key) + "'></video>");
             }
 
             context.Response.Write("</mediatubevideos>");

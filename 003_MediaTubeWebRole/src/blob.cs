@@ -114,6 +114,7 @@ namespace MediaTube_WebRole
                     }
                     catch (Exception)
                     {
+                        continue;
                     }
                     
                     if ((string.Compare(str1, str2, true) == 0))
@@ -124,7 +125,7 @@ namespace MediaTube_WebRole
                         }
                         else
                         {
-                            if (info.Uri.ToString().Contains("small")) imgList[info.Name] = info.Uri.ToString();
+                            if (info.Uri.ToString().EndsWith("small")) imgList[info.Name] = info.Uri.ToString();
                         }
                     }
                 }
@@ -189,6 +190,7 @@ namespace MediaTube_WebRole
                     }
                     catch (Exception)
                     {
+                        continue;
                     }
 
                     if ((string.Compare(str1, str2, true) == 0))
@@ -282,6 +284,7 @@ namespace MediaTube_WebRole
             StringDictionary OptionsList = new StringDictionary();
             //Have to use thumbnail ones here
             var blobs = (from p in container.ListBlobs(String.Empty, false).OfType<BlobProperties>()
+                            where search == "videos" || p.Uri.ToString().EndsWith("small")
                             orderby p.LastModifiedTime descending
                             select p).Take(10);
             foreach (object blob in blobs)
@@ -295,7 +298,7 @@ namespace MediaTube_WebRole
                     }
                     else
                     {
-                        if (info.Uri.ToString().Contains("small")) {
+                        if (info.Uri.ToString().EndsWith("small")) {
                             OptionsList.Add(info.Name, info.Uri.ToString());
                         }
 
@@ -327,18 +330,21 @@ namespace MediaTube_WebRole
                 myBlob.CreateBlob(containerNameImages, imgStream, largeImageFileName, "image/jpeg", fileNameP);
 
                 // create small thumbnail version
-                System.Drawing.Bitmap image = new System.Drawing.Bitmap(imgStream);
+                imgStream.Position = 0; //the upload read the stream to its end
+                System.Drawing.Bitmap original = new System.Drawing.Bitmap(imgStream);
 
-                image = (Bitmap)image.GetThumbnailImage(100, 100, null, IntPtr.Zero); //a system thing
+                System.Drawing.Bitmap image = (Bitmap)original.GetThumbnailImage(100, 100, null, IntPtr.Zero); //a system thing
+                original.Dispose();
 
                 System.IO.MemoryStream ms = new System.IO.MemoryStream();
                 image.Save(ms, ImageFormat.Jpeg); //save the thumbnail to an in memory stream
+                image.Dispose();
                 byte[] smallImageStream = new byte[ms.Length];
                 ms.Position = 0; //return the stream back to the beggining for reading
                 ms.Read(smallImageStream, 0, (int)ms.Length);
 
                 string smallPath = myBlob.blobProperties(containerNameImages, largeImageFileName);
-                string picasUrl = "picture_uploaded.aspx?picUrl=" + smallPath;
+                string picasUrl = "picture_uploaded.aspx?picUrl=" + System.Web.HttpUtility.UrlEncode(smallPath);
 
                 //Make a unique thumbnail name too and create it
                 string thumbnailImageFileName = largeImageFileName + "small";

@@ -68,7 +68,7 @@ namespace MediaTube_WebRole
         }
         private void btn_ToEditimage_Click(object sender, EventArgs e)
         {
-            string redirectPage = "EditImage.aspx?picUrl=" + Request.QueryString["picUrl"];
+            string redirectPage = "EditImage.aspx?picUrl=" + HttpUtility.UrlEncode(Request.QueryString["picUrl"]);
             Response.Redirect(redirectPage);
         }
 

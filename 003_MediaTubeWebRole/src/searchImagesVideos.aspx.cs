@@ -22,7 +22,7 @@ namespace MediaTube_WebRole
 
             Dictionary<string, string> keyValue = new Dictionary<string, string>();
 
-            keyValue = b.blobSearch("images", Request.QueryString["search"].ToString(),"small");
+            keyValue = b.blobSearch("images", Request.QueryString["search"],"small");
 
             foreach (KeyValuePair<string, string> pair in keyValue)
             {
@@ -31,8 +31,8 @@ namespace MediaTube_WebRole
                 string picURL = pair.Value.Remove(len - 5);
                 string totalComment = tu.TotalCommentOnImage(picURL);
                 Response.Write("<div style='float:left;margin-right:15px;margin-bottom:15px;'>");
-                Response.Write("<a href='picture_uploaded.aspx?picURL=" + picURL + "'>");
-                Response.Write("<img width='200' height='200' src='" + pair.Value + "'/>");
+                Response.Write("<a href='picture_uploaded.aspx?picURL=" + HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(picURL)) + "'>");
+                Response.Write("<img width='200' height='200' src='" + HttpUtility.HtmlAttributeEncode(pair.Value) + "'/>");
                 Response.Write("</a>");
                 Response.Write("<br/>");                               
                 Response.Write("Recent Comments : " + totalComment);
@@ -45,11 +45,11 @@ namespace MediaTube_WebRole
         public void printVideos()
         {
             blob b = new blob();
-            Dictionary<string, string> result = b.blobSearchVideos("videos", Request.QueryString["search"].ToString());
+            Dictionary<string, string> result = b.blobSearchVideos("videos", Request.QueryString["search"]);
 
             foreach (KeyValuePair<string, string> pair in result)
             {
-                Response.Write("<a href='video_uploaded.aspx?videoUrl=" + pair.Value + "'>"); 
+                Response.Write("<a href='video_uploaded.aspx?videoUrl=" + HttpUtility.HtmlAttributeEncode(HttpUtility.UrlEncode(pair.Value)) + "'>"); 
                 Response.Write(HttpUtility.HtmlEncode(pair.Key));                
                 Response.Write("</a>");
                 Response.Write("<br />");

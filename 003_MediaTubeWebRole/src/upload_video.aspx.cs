@@ -20,13 +20,14 @@ namespace MediaTube_WebRole
         {
             if (txt_about.Text != "" && txt_about.Text != "Enter tag")
             {
+                if (!fileUploadImage.HasFile) return;
                 blob b = new blob();
                 string containerName = "videos";
                 string blobId = this.txt_about.Text + b.GenerateId();
 
                 b.CreateBlob(containerName, fileUploadImage.FileContent, blobId, null, txt_about.Text);               
                 string redirectUrl = b.blobProperties(containerName, blobId);
-                string redirectPage = "video_uploaded.aspx?videoUrl=" + redirectUrl;
+                string redirectPage = "video_uploaded.aspx?videoUrl=" + HttpUtility.UrlEncode(redirectUrl);
                 Response.Redirect(redirectPage);
             }
             else

@@ -28,7 +28,7 @@ namespace MediaTube_WebRole
 
         private void btn_VideoEdit_Click(object sender, EventArgs e)
         {
-            string redirectPage = "EditVideo.aspx?videoUrl=" + Request.QueryString["videoUrl"];
+            string redirectPage = "EditVideo.aspx?videoUrl=" + HttpUtility.UrlEncode(Request.QueryString["videoUrl"]);
             Response.Redirect(redirectPage);
         }
 

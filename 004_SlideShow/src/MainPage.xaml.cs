@@ -52,7 +52,7 @@ namespace SlideShow
             {
                 Application.Current.Host.Content.IsFullScreen = true;
                 btn_FullScreen.Content = "Minimize";
-                LayoutRoot.Width = 2024;
+                LayoutRoot.Width = 1024;
                 LayoutRoot.Height = 768;
             }
         }

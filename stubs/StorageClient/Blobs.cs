@@ -68,10 +68,7 @@ namespace Microsoft.Samples.ServiceHosting.StorageClient
             if (properties.ContentType != null) blob.Properties.ContentType = properties.ContentType;
             if (properties.Metadata != null)
                 foreach (string key in properties.Metadata) blob.Metadata[key] = properties.Metadata[key];
-            Stream stream = contents.AsStream;
-            long position = stream.Position;
-            blob.UploadFromStream(stream);
-            stream.Position = position;
+            blob.UploadFromStream(contents.AsStream);
             return true;
         }
 

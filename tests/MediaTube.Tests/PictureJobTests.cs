@@ -1,6 +1,8 @@
 // Jobs of pictures: picture page and comments, search, search box, autocomplete, API, editor page.
 using System.Net;
 using System.Text.RegularExpressions;
+using System.Web;
+using System.Xml.Linq;
 using static MediaTube.Tests.Site;
 
 namespace MediaTube.Tests
@@ -28,23 +30,26 @@ namespace MediaTube.Tests
             Assert.Matches("<option value=\"newer comment\">newer comment</option>\\s*<option value=\"older comment\">", html);
 
             string results = Get("searchImagesVideos.aspx?search=" + tag);
-            Assert.Contains("picURL=" + picture + "'><img width='200' height='200' src='" + picture + "small'/></a><br/>Recent Comments : 2", results);
+            Assert.Contains("picURL=" + HttpUtility.UrlEncode(picture) + "'><img width='200' height='200' src='" + picture + "small'/></a><br/>Recent Comments : 2", results);
 
-            Assert.Equal("EditImage.aspx?picUrl=" + picture, Redirect(PostBack(page, new() { [Content + "btn_ToEditimage"] = "Edit this picture" })));
+            Assert.Equal("EditImage.aspx?picUrl=" + HttpUtility.UrlEncode(picture), Redirect(PostBack(page, new() { [Content + "btn_ToEditimage"] = "Edit this picture" })));
         }
 
         [Fact]
         public void SearchMatchesTheFirstTwoLettersOfTheTag()
         {
-            string hit = UploadPicture("Qv" + Unique("x"));
+            string hit = UploadPicture("Qvsmall" + Unique("x"));
             string miss = UploadPicture("Qw" + Unique("x"));
-            string video = UploadVideo("Qv" + Unique("y"));
+            string video = UploadVideo("Qv'" + Unique("y"));
             string otherVideo = UploadVideo("Qw" + Unique("y"));
             string results = Get("searchImagesVideos.aspx?search=qvery");
             Assert.Contains("src='" + hit + "small'", results);
+            Assert.DoesNotContain("src='" + hit + "'", results);
             Assert.DoesNotContain(miss, results);
-            Assert.Contains("<a href='video_uploaded.aspx?videoUrl=" + video + "'>", results);
-            Assert.DoesNotContain(otherVideo, results);
+            // A quote in the tag stays inside the link's attribute.
+            var videos = Regex.Matches(results, "<a href='video_uploaded\\.aspx\\?videoUrl=([^'<>]*)'>").Select(m => WebUtility.UrlDecode(WebUtility.HtmlDecode(m.Groups[1].Value))).ToList();
+            Assert.Contains(video, videos);
+            Assert.DoesNotContain(otherVideo, videos);
         }
 
         [Fact]
@@ -77,11 +82,11 @@ namespace MediaTube.Tests
         public void ImageApiListsEveryPictureAndSearchOnlyTheMatches()
         {
             string hit = UploadPicture("Zq" + Unique("api"));
-            string miss = UploadPicture("Zr" + Unique("api"));
-            string all = Get("api_images.asmx");
-            Assert.StartsWith("<mediatubeimages>", all);
-            Assert.Contains("url='" + hit + "'", all);
-            Assert.Contains("url='" + miss + "'", all);
+            string miss = UploadPicture("Zr'" + Unique("api"));
+            var all = XDocument.Parse(Get("api_images.asmx")).Root!;
+            Assert.Equal("mediatubeimages", all.Name);
+            Assert.Contains(hit, all.Elements("image").Select(e => (string?)e.Attribute("url")));
+            Assert.Contains(miss, all.Elements("image").Select(e => (string?)e.Attribute("url")));
             string found = Get("api_images_search.asmx?search=zq");
             Assert.Contains("<image url='" + hit + "' tag=", found);
             Assert.DoesNotContain(miss, found);

@@ -72,14 +72,14 @@ namespace MediaTube.Tests
             return Upload("upload_video.aspx", tag, "clip.mp4", new byte[] { 0, 0, 0, 0x18, 0x66, 0x74, 0x79, 0x70 }, "video_uploaded.aspx?videoUrl=");
         }
 
-        /// <summary>Posts the file with the tag and returns the address that the opened page carries.</summary>
+        /// <summary>Posts the file with the tag and returns the address that the opened page carries, decoded.</summary>
         static string Upload(string uploadPage, string tag, string file, byte[] data, string openedPage)
         {
             var response = PostBack(uploadPage, new() { [Content + "txt_about"] = tag, [Content + "btn_upload"] = "Upload" },
                 (Content + "fileUploadImage", file, data));
             string page = Redirect(response);
             Assert.StartsWith(openedPage, page);
-            return page.Substring(openedPage.Length);
+            return WebUtility.UrlDecode(page.Substring(openedPage.Length));
         }
     }
 }

@@ -22,7 +22,7 @@ namespace MediaTube.Tests
             for (int i = 0; i < 5; i++)
             {
                 Assert.StartsWith("url" + (i + 1) + "=", urls[i]);
-                Assert.Equal(Photo, Fetch(urls[i].Substring(urls[i].IndexOf('=') + 1)).Content.ReadAsByteArrayAsync().Result);
+                Assert.Equal(Photo, Fetch(WebUtility.UrlDecode(urls[i].Substring(urls[i].IndexOf('=') + 1))).Content.ReadAsByteArrayAsync().Result);
             }
             Assert.Contains("<param name=\"source\" value=\"/ClientBin/SlideShow.xap\" />", Get(page));
         }

@@ -1,4 +1,5 @@
 // Jobs of videos: video page and comments, editor page, API.
+using System.Xml.Linq;
 using static MediaTube.Tests.Site;
 
 namespace MediaTube.Tests
@@ -13,7 +14,7 @@ namespace MediaTube.Tests
             Assert.Contains("<video id=\"ctl00_ContentPlaceHolderHeader_MediaPlayer_play\" controls=\"controls\" src=\"" + video + "\"", Get(page));
             string html = Text(PostBack(page, new() { [Content + "txt_comment"] = "great clip", [Content + "btn_PostComment"] = "Post comment" }));
             Assert.Contains("great clip<br/><hr/>", html);
-            Assert.Equal("EditVideo.aspx?videoUrl=" + video, Redirect(PostBack(page, new() { [Content + "btn_VideoEdit"] = "Edit this video" })));
+            Assert.Equal("EditVideo.aspx?videoUrl=" + System.Web.HttpUtility.UrlEncode(video), Redirect(PostBack(page, new() { [Content + "btn_VideoEdit"] = "Edit this video" })));
         }
 
         [Fact]
@@ -27,13 +28,13 @@ namespace MediaTube.Tests
         [Fact]
         public void VideoApiListsEveryVideoAndSearchOnlyTheMatches()
         {
-            string hit = UploadVideo("Yq" + Unique("api"));
-            string miss = UploadVideo("Yr" + Unique("api"));
-            string all = Get("api_videos.asmx");
-            Assert.Contains("url='" + hit + "'", all);
-            Assert.Contains("url='" + miss + "'", all);
-            string found = Get("api_videos_search.asmx?search=yq");
-            Assert.Contains("<video url='" + hit + "' tag=", found);
+            string hit = UploadVideo("Yq'" + Unique("api"));
+            string miss = UploadVideo("Yr'" + Unique("api"));
+            var all = XDocument.Parse(Get("api_videos.asmx")).Root!.Elements("video").Select(e => (string?)e.Attribute("url"));
+            Assert.Contains(hit, all);
+            Assert.Contains(miss, all);
+            var found = XDocument.Parse(Get("api_videos_search.asmx?search=yq")).Root!.Elements("video").Select(e => (string?)e.Attribute("url"));
+            Assert.Contains(hit, found);
             Assert.DoesNotContain(miss, found);
         }
     }
