@@ -3,7 +3,7 @@
 # server and nginx, then serves the site at http://127.0.0.1:8080/. ./stop.sh stops them all.
 set -e
 cd "$(dirname "$0")"
-RUN=$PWD/.run SITE=$PWD/003_MediaTubeWebRole/src
+RUN=$PWD/.run SITE=$PWD/MediaTube_WebRole
 mkdir -p "$RUN/data"
 dotnet build -nologo -v q "$SITE/MediaTube_WebRole.csproj"
 dotnet build -nologo -v q -o "$RUN/tables" stubs/TableService/TableService.csproj
