@@ -1,4 +1,4 @@
-<%@ Page Title="MediaTube" Language="C#" MasterPageFile="~/HeaderFooter.Master" AutoEventWireup="true" CodeBehind="_Default.aspx.cs" Inherits="MediaTube_WebRole._Default" %>
+<%@ Page Title="MediaTube" Language="C#" MasterPageFile="~/HeaderFooter.Master" AutoEventWireup="true" CodeBehind="Default.aspx.cs" Inherits="MediaTube_WebRole._Default" %>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolderHeader" runat="server">
     <h2>Newest pictures</h2>
     <div id="images"><asp:Literal ID="renderImageTag" runat="server" /></div>
