@@ -23,9 +23,9 @@ namespace MediaTube_WebRole
             get { return this.m_imageURL; }
             set { this.m_imageURL = value; }
         }
-        public CommentsTable(string blobName, string rowKey, string comment, string imgURL)
+        public CommentsTable(string containerName, string rowKey, string comment, string imgURL)
         {
-            this.PartitionKey = blobName;
+            this.PartitionKey = containerName;
             this.RowKey = rowKey;
             this.Comment = comment;
             this.ImageURL = imgURL;

@@ -15,9 +15,7 @@ namespace MediaTube_WebRole
 
             blob b = new blob();
 
-            Dictionary<string, string> keyValue = new Dictionary<string, string>();
-
-            keyValue = b.blobSearch("videos", context.Request.QueryString["search"],"large");
+            Dictionary<string, string> keyValue = b.blobSearch("videos", context.Request.QueryString["search"],"large");
 
             context.Response.Write("<mediatubevideos>");
 

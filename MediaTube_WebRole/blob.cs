@@ -19,8 +19,7 @@ namespace MediaTube_WebRole
             // retrieve container
             BlobContainer container = storageAccount.GetBlobContainer(containerName);
 
-            string blobName = mediaName;
-            BlobProperties properties = new BlobProperties(blobName);
+            BlobProperties properties = new BlobProperties(mediaName);
             properties.Metadata = new NameValueCollection { { "About", metadataAbout } };
             properties.ContentType = contentType;
 
@@ -28,7 +27,7 @@ namespace MediaTube_WebRole
             BlobContents contents = new BlobContents(mediaStream);
 
             // true for overwrite
-            bool success = container.CreateBlob(properties, contents, true);
+            container.CreateBlob(properties, contents, true);
         }
 
         public void CreateBlob(string containerName, byte[] mediaStream, string mediaName, string contentType, string metadataAbout)
@@ -39,8 +38,7 @@ namespace MediaTube_WebRole
             // retrieve container
             BlobContainer container = storageAccount.GetBlobContainer(containerName);
 
-            string blobName = mediaName;
-            BlobProperties properties = new BlobProperties(blobName);
+            BlobProperties properties = new BlobProperties(mediaName);
             properties.Metadata = new NameValueCollection { { "About", metadataAbout } };
             properties.ContentType = contentType;
 
@@ -48,7 +46,7 @@ namespace MediaTube_WebRole
             BlobContents contents = new BlobContents(mediaStream);
 
             // true for overwrite
-            bool success = container.CreateBlob(properties, contents, true);
+            container.CreateBlob(properties, contents, true);
         }
 
         public void DeleteBlob(string containerName, string blobName)
@@ -81,8 +79,8 @@ namespace MediaTube_WebRole
             // retrieve container
             BlobContainer container = storageAccount.GetBlobContainer(containerName);
 
-            BlobProperties contents1 = container.GetBlobProperties(blobFilename);
-            return contents1.Uri.ToString();
+            BlobProperties properties = container.GetBlobProperties(blobFilename);
+            return properties.Uri.ToString();
 
         }
 
@@ -102,22 +100,22 @@ namespace MediaTube_WebRole
                 BlobProperties info = blob as BlobProperties;
                 if (info != null)
                 {
-                    BlobProperties contents1 = container.GetBlobProperties(info.Name);
+                    BlobProperties properties = container.GetBlobProperties(info.Name);
 
-                    NameValueCollection idCheck = contents1.Metadata;
-                    string str1 = "";
-                    string str2 = "";
+                    NameValueCollection metadata = properties.Metadata;
+                    string searchStart = "";
+                    string tagStart = "";
                     try
                     {
-                        str1 = searchString.Substring(0, 2);
-                        str2 = idCheck[0].Substring(0, 2);
+                        searchStart = searchString.Substring(0, 2);
+                        tagStart = metadata[0].Substring(0, 2);
                     }
                     catch (Exception)
                     {
                         continue;
                     }
                     
-                    if ((string.Compare(str1, str2, true) == 0))
+                    if (string.Compare(searchStart, tagStart, true) == 0)
                     {
                         if (smallorlarge == "large")
                         {
@@ -149,11 +147,11 @@ namespace MediaTube_WebRole
                 BlobProperties info = blob as BlobProperties;
                 if (info != null)
                 {
-                    BlobProperties contents1 = container.GetBlobProperties(info.Name);
+                    BlobProperties properties = container.GetBlobProperties(info.Name);
 
-                    if (contents1.Name.StartsWith(searchString))
+                    if (properties.Name.StartsWith(searchString))
                     {
-                        OptionsList.Add(contents1.Name);
+                        OptionsList.Add(properties.Name);
 
                     }
               
@@ -178,22 +176,22 @@ namespace MediaTube_WebRole
                 BlobProperties info = blob as BlobProperties;
                 if (info != null)
                 {
-                    BlobProperties contents1 = container.GetBlobProperties(info.Name);
+                    BlobProperties properties = container.GetBlobProperties(info.Name);
 
-                    NameValueCollection idCheck = contents1.Metadata;
-                    string str1 = "";
-                    string str2 = "";
+                    NameValueCollection metadata = properties.Metadata;
+                    string searchStart = "";
+                    string tagStart = "";
                     try
                     {
-                        str1 = searchString.Substring(0, 2);
-                        str2 = idCheck[0].Substring(0, 2);
+                        searchStart = searchString.Substring(0, 2);
+                        tagStart = metadata[0].Substring(0, 2);
                     }
                     catch (Exception)
                     {
                         continue;
                     }
 
-                    if ((string.Compare(str1, str2, true) == 0))
+                    if (string.Compare(searchStart, tagStart, true) == 0)
                     {
                         imgList[info.Name] = info.Uri.ToString();
                     }
@@ -219,9 +217,9 @@ namespace MediaTube_WebRole
                 BlobProperties info = blob as BlobProperties;
                 if (info != null)
                 {
-                    BlobProperties contents1 = container.GetBlobProperties(info.Name);
-                    NameValueCollection idCheck = contents1.Metadata;
-                    OptionsList.Add(idCheck[0]);
+                    BlobProperties properties = container.GetBlobProperties(info.Name);
+                    NameValueCollection metadata = properties.Metadata;
+                    OptionsList.Add(metadata[0]);
 
                 }
             }
@@ -287,23 +285,18 @@ namespace MediaTube_WebRole
                             where search == "videos" || p.Uri.ToString().EndsWith("small")
                             orderby p.LastModifiedTime descending
                             select p).Take(10);
-            foreach (object blob in blobs)
+            foreach (BlobProperties info in blobs)
             {
-                BlobProperties info = blob as BlobProperties;
-                if (info != null)
+                if (search == "videos")
                 {
-                    if (search == "videos")
-                    {
+                    OptionsList.Add(info.Name, info.Uri.ToString());
+                }
+                else
+                {
+                    if (info.Uri.ToString().EndsWith("small")) {
                         OptionsList.Add(info.Name, info.Uri.ToString());
                     }
-                    else
-                    {
-                        if (info.Uri.ToString().EndsWith("small")) {
-                            OptionsList.Add(info.Name, info.Uri.ToString());
-                        }
 
-                    }
-                    
                 }
             }
             return OptionsList;
@@ -319,15 +312,12 @@ namespace MediaTube_WebRole
 
         public string genImageandThumnail(String fileNameP, System.IO.Stream imgStream)
         {  
-                blob myBlob = new blob();
-
                 const string containerNameImages = "images";
 
                 // upload a blob.
-                // 2. create a blob
-                string largeImageFileName = fileNameP + myBlob.GenerateId();
+                string largeImageFileName = fileNameP + GenerateId();
 
-                myBlob.CreateBlob(containerNameImages, imgStream, largeImageFileName, "image/jpeg", fileNameP);
+                CreateBlob(containerNameImages, imgStream, largeImageFileName, "image/jpeg", fileNameP);
 
                 // create small thumbnail version
                 imgStream.Position = 0; //the upload read the stream to its end
@@ -343,12 +333,12 @@ namespace MediaTube_WebRole
                 ms.Position = 0; //return the stream back to the beggining for reading
                 ms.Read(smallImageStream, 0, (int)ms.Length);
 
-                string smallPath = myBlob.blobProperties(containerNameImages, largeImageFileName);
-                string picasUrl = "picture_uploaded.aspx?picUrl=" + System.Web.HttpUtility.UrlEncode(smallPath);
+                string largePath = blobProperties(containerNameImages, largeImageFileName);
+                string picasUrl = "picture_uploaded.aspx?picUrl=" + System.Web.HttpUtility.UrlEncode(largePath);
 
                 //Make a unique thumbnail name too and create it
                 string thumbnailImageFileName = largeImageFileName + "small";
-                myBlob.CreateBlob(containerNameImages, smallImageStream, thumbnailImageFileName, "image/jpeg", fileNameP);
+                CreateBlob(containerNameImages, smallImageStream, thumbnailImageFileName, "image/jpeg", fileNameP);
                 return picasUrl;
         }
     }

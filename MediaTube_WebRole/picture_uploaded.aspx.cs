@@ -55,9 +55,9 @@ namespace MediaTube_WebRole
         private void btn_PostComment_Click(object sender, EventArgs e)
         {
             CommentsTableConf store = new CommentsTableConf();
-            string blob_name = Request.QueryString["picUrl"];
+            string blob_url = Request.QueryString["picUrl"];
 
-            store.AddObject("commentsTables", new CommentsTable("images", Guid.NewGuid().ToString(), this.txt_comment.Text, blob_name));
+            store.AddObject("commentsTables", new CommentsTable("images", Guid.NewGuid().ToString(), this.txt_comment.Text, blob_url));
 
             store.SaveChanges();
             txt_comment.Text = "Enter Your Comment Here.....";

@@ -20,14 +20,12 @@ namespace MediaTube_WebRole
         {
             blob b = new blob();
 
-            Dictionary<string, string> keyValue = new Dictionary<string, string>();
-
-            keyValue = b.blobSearch("images", Request.QueryString["search"],"small");
+            Dictionary<string, string> keyValue = b.blobSearch("images", Request.QueryString["search"],"small");
 
             foreach (KeyValuePair<string, string> pair in keyValue)
             {
                 TableUtility tu = new TableUtility();
-                int len = pair.Value.ToCharArray().Length;
+                int len = pair.Value.Length;
                 string picURL = pair.Value.Remove(len - 5);
                 string totalComment = tu.TotalCommentOnImage(picURL);
                 Response.Write("<div style='float:left;margin-right:15px;margin-bottom:15px;'>");

@@ -21,8 +21,8 @@ namespace MediaTube_WebRole
         private void btn_PostComment_Click(object sender, EventArgs e)
         {
             CommentsTableConf store = new CommentsTableConf();
-            string blob_name = Request.QueryString["videoUrl"];
-            store.AddObject("commentsTables", new CommentsTable("videos", Guid.NewGuid().ToString(), this.txt_comment.Text, blob_name));                                        
+            string blob_url = Request.QueryString["videoUrl"];
+            store.AddObject("commentsTables", new CommentsTable("videos", Guid.NewGuid().ToString(), this.txt_comment.Text, blob_url));                                        
             store.SaveChanges();            
         }
 
