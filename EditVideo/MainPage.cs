@@ -30,7 +30,7 @@ namespace EditVideo {
         private void btn_fullScreen_Click(object sender, System.Windows.RoutedEventArgs e) {
             // The host's own full-screen flag is the only state, and the button label is switched
             // along with it.
-            if ((System.Windows.Application.Current.Host.Content.IsFullScreen == false)) {
+            if (!System.Windows.Application.Current.Host.Content.IsFullScreen) {
                 System.Windows.Application.Current.Host.Content.IsFullScreen = true;
                 btn_fullScreen.Content = "Exit Full Screen";
             }

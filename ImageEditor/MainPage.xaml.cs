@@ -89,11 +89,11 @@ namespace ImageEditor
                 // If picUrl is absent the lookup throws, and if it is not a valid absolute URI the
                 // Uri constructor throws; either way the catch leaves imgurl empty, so the browse
                 // option stays.
-                imgurl = HtmlPage.Document.QueryString["picUrl"].ToString();// optional parameter passed to iframe.                
+                imgurl = HtmlPage.Document.QueryString["picUrl"];// optional parameter passed to iframe.                
                 BitmapImage bi = new BitmapImage(new Uri(imgurl, UriKind.Absolute));
                 img.Source = bi;
 
-            } catch (Exception ee) { imgurl = ""; }
+            } catch (Exception) { imgurl = ""; }
 
             // A non-empty picUrl means the picture comes from the page address, so the local
             // browse option is collapsed.
@@ -251,8 +251,8 @@ namespace ImageEditor
                 // Canvas Top and Left are set to the pointer position relative to the page, so the
                 // image's top-left corner follows the pointer rather than keeping the offset where
                 // it was grabbed.
-                img.SetValue(Canvas.TopProperty, (object)e.GetPosition(this).Y);
-                img.SetValue(Canvas.LeftProperty, (object)e.GetPosition(this).X);
+                img.SetValue(Canvas.TopProperty, mousePos.Y);
+                img.SetValue(Canvas.LeftProperty, mousePos.X);
             }
         }
 

@@ -62,14 +62,14 @@ namespace SlideShow
             // Get image urls from the querystring
             List<string> imageUrls = new List<string>();
             // The counter runs from 1 to 10 inclusive, so the keys read are url1 through url10.
-            for (int aa = 1; (aa <= 10); aa++ )  // restricted to  10 by the HTML page
+            for (int i = 1; i <= 10; i++)  // restricted to  10 by the HTML page
             {
                 try
                 {
                     // If the lookup throws, for example for an absent key, Add is never called and
                     // the empty catch skips that number, so only the values that were found reach
                     // the carousel.
-                    imageUrls.Add(HtmlPage.Document.QueryString["url" + (aa)]);
+                    imageUrls.Add(HtmlPage.Document.QueryString["url" + i]);
 
                 }
 
