@@ -1,4 +1,4 @@
-// Jobs of the slideshow, the Flickr search and the plain pages.
+// Tests of the slideshow, the Flickr search and the plain pages.
 using System.Net;
 using static MediaTube.Tests.Site;
 

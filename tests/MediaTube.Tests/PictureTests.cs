@@ -1,4 +1,4 @@
-// Jobs of pictures: picture page and comments, search, search box, autocomplete, API, editor page.
+// Tests of pictures: picture page and comments, search, search box, autocomplete, API, editor page.
 using System.Net;
 using System.Text.RegularExpressions;
 using System.Web;
@@ -7,7 +7,7 @@ using static MediaTube.Tests.Site;
 
 namespace MediaTube.Tests
 {
-    public class PictureJobTests
+    public class PictureTests
     {
         [Fact]
         public void PostedCommentsShowNewestFirstAndAreCountedInSearch()

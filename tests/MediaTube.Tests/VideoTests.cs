@@ -1,10 +1,10 @@
-// Jobs of videos: video page and comments, editor page, API.
+// Tests of videos: video page and comments, editor page, API.
 using System.Xml.Linq;
 using static MediaTube.Tests.Site;
 
 namespace MediaTube.Tests
 {
-    public class VideoJobTests
+    public class VideoTests
     {
         [Fact]
         public void VideoPagePlaysTheVideoAndShowsAPostedComment()

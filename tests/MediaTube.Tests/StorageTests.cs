@@ -1,10 +1,10 @@
-// Jobs of the build issue: admin corner, picture and video upload, home page.
+// Tests of the admin corner, picture and video upload and the home page.
 using System.Net;
 using static MediaTube.Tests.Site;
 
 namespace MediaTube.Tests
 {
-    public class StorageJobTests
+    public class StorageTests
     {
         [Fact]
         public void AdminCornerCreatesListsAndDeletesContainersAndListsPictureBlobs()
