@@ -310,14 +310,14 @@ namespace MediaTube_WebRole
             return BitConverter.ToInt64(buffer, 0);
         }
 
-        public string genImageandThumnail(String fileNameP, System.IO.Stream imgStream)
+        public string genImageandThumnail(String fileName, System.IO.Stream imgStream)
         {  
                 const string containerNameImages = "images";
 
                 // upload a blob.
-                string largeImageFileName = fileNameP + GenerateId();
+                string largeImageFileName = fileName + GenerateId();
 
-                CreateBlob(containerNameImages, imgStream, largeImageFileName, "image/jpeg", fileNameP);
+                CreateBlob(containerNameImages, imgStream, largeImageFileName, "image/jpeg", fileName);
 
                 // create small thumbnail version
                 imgStream.Position = 0; //the upload read the stream to its end
@@ -334,12 +334,12 @@ namespace MediaTube_WebRole
                 ms.Read(smallImageStream, 0, (int)ms.Length);
 
                 string largePath = blobProperties(containerNameImages, largeImageFileName);
-                string picasUrl = "picture_uploaded.aspx?picUrl=" + System.Web.HttpUtility.UrlEncode(largePath);
+                string redirectUrl = "picture_uploaded.aspx?picUrl=" + System.Web.HttpUtility.UrlEncode(largePath);
 
                 //Make a unique thumbnail name too and create it
                 string thumbnailImageFileName = largeImageFileName + "small";
-                CreateBlob(containerNameImages, smallImageStream, thumbnailImageFileName, "image/jpeg", fileNameP);
-                return picasUrl;
+                CreateBlob(containerNameImages, smallImageStream, thumbnailImageFileName, "image/jpeg", fileName);
+                return redirectUrl;
         }
     }
 }
