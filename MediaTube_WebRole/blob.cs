@@ -287,17 +287,7 @@ namespace MediaTube_WebRole
                             select p).Take(10);
             foreach (BlobProperties info in blobs)
             {
-                if (search == "videos")
-                {
-                    OptionsList.Add(info.Name, info.Uri.ToString());
-                }
-                else
-                {
-                    if (info.Uri.ToString().EndsWith("small")) {
-                        OptionsList.Add(info.Name, info.Uri.ToString());
-                    }
-
-                }
+                OptionsList.Add(info.Name, info.Uri.ToString());
             }
             return OptionsList;
         }
